@@ -76,6 +76,7 @@ public static class Program
     {
         Frame(new Touch { position = at, phase = TouchPhase.Began });
         Frame(new Touch { position = at, phase = TouchPhase.Ended });
+        Frame();
     }
 
     static void Drag(Vector2 from, Vector2 to)
@@ -88,6 +89,7 @@ public static class Program
             Frame(new Touch { position = at, phase = TouchPhase.Moved });
         }
         Frame(new Touch { position = to, phase = TouchPhase.Ended });
+        Frame();
     }
 
     static void Frame(params Touch[] touches)
