@@ -85,7 +85,7 @@ namespace UnityEngine
             routines.Remove(r);
             if (!Run(r.owner, "coroutine", () => r.steps.MoveNext())) return;
             var wait = r.steps.Current as WaitForSeconds;
-            r.wakeFrame = frame + (wait == null ? 0 : (int)Math.Round(wait.seconds / frameTime));
+            r.wakeFrame = frame + Math.Max(1, wait == null ? 0 : (int)Math.Round(wait.seconds / frameTime));
             routines.Add(r);
         }
 
