@@ -162,7 +162,6 @@ namespace UnityEngine
             Engine.objects.Add(this);
         }
 
-        public bool activeSelf { get { return active; } }
         public bool activeInHierarchy { get { return active && (parent == null || parent.activeInHierarchy); } }
 
         public T AddComponent<T>() where T : Component, new()
