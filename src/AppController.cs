@@ -38,6 +38,11 @@ public class AppController : MonoBehaviour {
 		return x * 800f / Screen.width;
 	}
 
+	public static float getRHeight(float y)
+	{
+		return y * 480f / Screen.height;
+	}
+
 	void OnGUI()
 	{
 		if (showPurchaseDialogue)

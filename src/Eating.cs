@@ -118,7 +118,7 @@ public class Eating : MonoBehaviour {
 			{	
 				// Centres the brush on the touch: a 32-wide brush at texture x 100 covers x 84 to
 				// 115.
-				Vector2 showPixel = new Vector2(AppController.getRWidth(localMousePos.x)-dummyTexture.width/2 + x,AppController.getRWidth(localMousePos.y)-dummyTexture.height/2 + y);
+				Vector2 showPixel = new Vector2(AppController.getRWidth(localMousePos.x)-dummyTexture.width/2 + x,AppController.getRHeight(localMousePos.y)-dummyTexture.height/2 + y);
 				
 				// Only fully transparent brush pixels bite; the bounds keep writes inside the
 				// texture and skip row and column 0.

@@ -91,6 +91,24 @@ public class DecoratingTests : Play
         InOrder(From(output, "lastNext: hidden"), Activity + "generateGAEvent(UX, Touch, Eat, null)", "wrapper: hidden", "eat: hidden",
             Activity + "playSound(1, False)");
         Assert.Equal(1, Count(output, Activity + "playSound(1, False)"));
+        BittenAt60x60();
+
+        // On a screen twice as tall the art is drawn twice as tall: the same art point is twice as high.
+        FreshRun();
+        Screen.height = 960;
+        try
+        {
+            Game(To(12, Pieces, "tap sweet", "tap lastNext", "tap eat", "tap 410 500"));
+            BittenAt60x60();
+        }
+        finally
+        {
+            Screen.height = 480;
+        }
+    }
+
+    static void BittenAt60x60()
+    {
         var pixels = Of<SpriteRenderer>("sweet").sprite.texture;
         for (int x = 0; x < pixels.width; x++)
             for (int y = 0; y < pixels.height; y++)

@@ -70,8 +70,9 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width { get { return 800; } }
-        public static int height { get { return 480; } }
+        // The phone's screen; a host may set another size.
+        public static int width = 800;
+        public static int height = 480;
     }
 
     public class Camera
