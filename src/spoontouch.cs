@@ -9,16 +9,13 @@ public class spoontouch : MonoBehaviour {
     public GameObject nextBtn;
     public GameObject stratch;
 
-    /// <summary>
-    /// Named jugAnimator but holds this spoon's Animator.
-    /// </summary>
-    Animator jugAnimator;
+    Animator spoonAnimator;
     public AudioClip sounds;
     bool detected = false;
     // Use this for initialization
     void Awake()
     {
-        jugAnimator = GetComponent<Animator>();        
+        spoonAnimator = GetComponent<Animator>();        
     }
 	void Start () {
 	}
@@ -41,7 +38,7 @@ public class spoontouch : MonoBehaviour {
                             SoundPoolInit.activity.Call<int>("playSound", 0, false);
                     }
                     kid.SetActive(false);
-                    jugAnimator.SetTrigger("Move");
+                    spoonAnimator.SetTrigger("Move");
                     detected = true;
                 }
             }
