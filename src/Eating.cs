@@ -108,7 +108,7 @@ public class Eating : MonoBehaviour {
 
 		// Bottom-left of the sprite in screen pixels: centre (400,300) with scaled size 200x100
 		// gives origin (300,250).
-		Vector2 origin = new Vector2(screenPos.x-(AppController.getMWidth((float)maskedSprite.width)/2) , screenPos.y-(AppController.getMHeight((float)maskedSprite.height)/2));
+		Vector2 origin = new Vector2(screenPos.x-(AppController.getMWidth(maskedSprite.width)/2) , screenPos.y-(AppController.getMHeight(maskedSprite.height)/2));
 		
 		Vector2 localMousePos = new Vector2 (touchPos.x - origin.x, touchPos.y - origin.y);
 		
